@@ -1,0 +1,15 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+
+namespace CORE.Domain.Entities
+{
+    public class ProductType
+    {
+        [Key]
+        public int IdProductType { get; set; }
+        public string Name { get; set; }
+        public bool? FlActive { get; set; }
+        public int UserModified { get; set; }
+        public DateTime DateModified { get; set; }
+    }
+}
