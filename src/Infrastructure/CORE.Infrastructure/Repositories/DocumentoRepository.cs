@@ -69,7 +69,8 @@ namespace CORE.Infrastructure.Repositories
 
         public void Delete(Documento Entity)
         {
-            throw new System.NotImplementedException();
+            _context.Entry(Entity).State = System.Data.Entity.EntityState.Deleted;
+            _context.SaveChanges();
         }
     }
 }

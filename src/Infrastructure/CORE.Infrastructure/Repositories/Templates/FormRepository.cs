@@ -63,12 +63,15 @@ namespace CORE.Infrastructure.Repositories
 
         public int Create(Form Entity)
         {
-            throw new System.NotImplementedException();
+            _context.FORM.Add(Entity);
+            _context.SaveChanges();
+            return Entity.IdForm;
         }
 
         public void Delete(Form Entity)
         {
-            throw new System.NotImplementedException();
+            _context.Entry(Entity).State = System.Data.Entity.EntityState.Deleted;
+            _context.SaveChanges();
         }
     }
 }
