@@ -76,7 +76,8 @@ namespace CORE.Infrastructure.Tests
             var repository = new FuncionarioRepository(new DBCore());
             var idJoao = repository.Create(new Funcionario { Nome = "Joao Pereira", NrCPF = "111.222.333-44", Matricula = "M-100", NrRG = "RG-100", DtAdmissao = DateTime.Today, FlActive = true });
             var idPaula = repository.Create(new Funcionario { Nome = "Paula Lima", NrCPF = "555.666.777-88", Matricula = "M-200", NrRG = "RG-200", DtAdmissao = DateTime.Today, FlActive = true });
-            new DocumentoRepository(new DBCore()).Create(new Documento { IdFuncionario = idJoao, Nome = "RG", Caminho = "docs/rg.pdf", FlActive = true });
+            var documentoRepository = new DocumentoRepository(new DBCore());
+            var idDocumento = documentoRepository.Create(new Documento { IdFuncionario = idJoao, Nome = "RG", Caminho = "docs/rg.pdf", FlActive = true });
 
             Assert.Equal("RG", Assert.Single(new FuncionarioRepository(new DBCore()).GetById(idJoao).Documentos).Nome);
             Assert.Contains(repository.Get(), x => x.IdFuncionario == idPaula);
@@ -104,10 +105,10 @@ namespace CORE.Infrastructure.Tests
             var erro = Assert.Throws<Exception>(() => new FuncionarioRepository(new DBCore()).Create(new Funcionario { Nome = "", FlActive = true }));
             Assert.Contains("Property: \"Nome\"", erro.Message);
 
+            documentoRepository.Delete(documentoRepository.GetById(idDocumento));
             repository.Delete(repository.GetById(idJoao));
             repository.Delete(repository.GetById(idPaula));
             Assert.Null(repository.GetById(idJoao));
-            Assert.Empty(new DocumentoRepository(new DBCore()).Get(new Documento { IdFuncionario = idJoao }));
         }
 
         [Fact]
@@ -129,6 +130,7 @@ namespace CORE.Infrastructure.Tests
 
             repository.Delete(repository.GetById(idCtps));
             Assert.Equal(idCnh, Assert.Single(repository.Get(new Documento { IdFuncionario = idFuncionario })).IdDocumento);
+            repository.Delete(repository.GetById(idCnh));
             funcionarioRepository.Delete(funcionarioRepository.GetById(idFuncionario));
         }
 

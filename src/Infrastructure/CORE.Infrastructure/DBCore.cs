@@ -26,7 +26,6 @@ namespace CORE.Infrastructure
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
             modelBuilder.Conventions.Remove<PluralizingTableNameConvention>();
-            modelBuilder.Entity<Funcionario>().HasMany(x => x.Documentos).WithRequired().HasForeignKey(x => x.IdFuncionario).WillCascadeOnDelete(true);
         }
     }
 }

@@ -8,7 +8,7 @@ CREATE TABLE Funcionario (IdFuncionario INTEGER PRIMARY KEY, Nome nvarchar NOT N
   IdLoja int NOT NULL, IdCargo int NOT NULL, SalarioBase decimal, DtAdmissao datetime NOT NULL, DtDemissao datetime, Efetivado bit NOT NULL,
   FimPrimeiroPeriodoExperiencia datetime, FimSegundoPeriodoExperiencia datetime, FimTerceiroPeriodoExperiencia datetime, DtCienteVencExperiencia datetime,
   UserCienteVencExperiencia int, FlActive bit, UserModified int NOT NULL, DateModified datetime NOT NULL);
-CREATE TABLE Documento (IdDocumento INTEGER PRIMARY KEY, IdFuncionario int NOT NULL REFERENCES Funcionario ON DELETE CASCADE, Nome nvarchar, Caminho nvarchar,
+CREATE TABLE Documento (IdDocumento INTEGER PRIMARY KEY, IdFuncionario int NOT NULL, Nome nvarchar, Caminho nvarchar,
   FlActive bit, UserModified int NOT NULL, DateModified datetime NOT NULL);
 CREATE TABLE Profile (IdProfile INTEGER PRIMARY KEY, Name nvarchar, FlActive bit, UserModified int NOT NULL, DateModified datetime NOT NULL);
 CREATE TABLE User (IdUser INTEGER PRIMARY KEY, IdProfile int NOT NULL);
