@@ -44,8 +44,10 @@ namespace CORE.Infrastructure.Tests
         public void Cargo_FindsEditsGuardsNameAndUseThenDeletes()
         {
             TestDatabase.Ensure();
-            var repository = new CargoRepository(new DBCore());
+            var context = new DBCore();
+            var repository = new CargoRepository(context);
             var idVendedor = repository.Create(new Cargo { Nome = "Vendedor", FlActive = true });
+            Assert.Contains(context.Cargo.Local, x => x.IdCargo == idVendedor);
             var idGerente = repository.Create(new Cargo { Nome = "Gerente", FlActive = true });
 
             Assert.Equal("Vendedor", repository.GetById(idVendedor).Nome);

@@ -11,6 +11,7 @@ namespace CORE.Infrastructure.Repositories
 
         public CargoRepository(DBCore context)
         {
+            _context = context;
         }
 
         public Cargo GetById(int idCargo)

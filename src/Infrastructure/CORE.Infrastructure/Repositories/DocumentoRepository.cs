@@ -10,6 +10,7 @@ namespace CORE.Infrastructure.Repositories
         private DBCore _context = new DBCore();
         public DocumentoRepository(DBCore context)
         {
+            _context = context;
         }
 
         public Documento GetById(int idDocumento)

@@ -15,6 +15,7 @@ namespace CORE.Infrastructure.Repositories
 
         public FuncionarioRepository(DBCore context)
         {
+            _context = context;
         }
 
         public Funcionario GetById(int idFuncionario)

@@ -10,6 +10,7 @@ namespace CORE.Infrastructure.Repositories
         private DBCore _context = new DBCore();
         public LojaRepository(DBCore context)
         {
+            _context = context;
         }
 
         public Loja GetById(int idLoja)

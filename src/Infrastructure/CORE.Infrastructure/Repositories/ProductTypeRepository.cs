@@ -10,6 +10,7 @@ namespace CORE.Infrastructure.Repositories
         private DBCore _context = new DBCore();
         public ProductTypeRepository(DBCore context)
         {
+            _context = context;
         }
 
         public int Create(ProductType Entity)

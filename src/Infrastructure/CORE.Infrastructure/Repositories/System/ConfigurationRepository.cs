@@ -9,6 +9,7 @@ namespace CORE.Infrastructure.Repositories
         private DBCore _context = new DBCore();
         public ConfigurationRepository(DBCore context)
         {
+            _context = context;
         }
 
         public ConfigurationSystem GetConfiguration()

@@ -10,6 +10,7 @@ namespace CORE.Infrastructure.Repositories
         private DBCore _context = new DBCore();
         public ProfileRepository(DBCore context)
         {
+            _context = context;
         }
 
         public Profile GetById(int idProfile)

@@ -10,6 +10,7 @@ namespace CORE.Infrastructure.Repositories
         private DBCore _context = new DBCore();
         public FormRepository(DBCore context)
         {
+            _context = context;
         }
 
         public Form GetById(int idForm)
