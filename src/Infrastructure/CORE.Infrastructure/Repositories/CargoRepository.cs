@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class CargoRepository : ICargoRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
 
         public CargoRepository(DBCore context)
         {

@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class DocumentoRepository : IDocumentoRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public DocumentoRepository(DBCore context)
         {
             _context = context;

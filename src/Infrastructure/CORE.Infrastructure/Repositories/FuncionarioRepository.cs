@@ -11,7 +11,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class FuncionarioRepository : IFuncionarioRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
 
         public FuncionarioRepository(DBCore context)
         {

@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class ProductRepository : IProductRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public ProductRepository(DBCore context)
         {
             _context = context;

@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class ProductTypeRepository : IProductTypeRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public ProductTypeRepository(DBCore context)
         {
             _context = context;

@@ -6,7 +6,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class ConfigurationRepository : IConfigurationRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public ConfigurationRepository(DBCore context)
         {
             _context = context;

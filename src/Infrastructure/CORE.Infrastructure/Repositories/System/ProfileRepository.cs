@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class ProfileRepository : IProfileRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public ProfileRepository(DBCore context)
         {
             _context = context;

@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class FormRepository : IFormRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public FormRepository(DBCore context)
         {
             _context = context;

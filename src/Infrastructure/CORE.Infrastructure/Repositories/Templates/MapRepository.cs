@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class MapRepository : IMapRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public MapRepository(DBCore context)
         {
             _context = context;

@@ -7,7 +7,7 @@ namespace CORE.Infrastructure.Repositories
 {
     public class PageRepository : IPageRepository
     {
-        private DBCore _context = new DBCore();
+        private DBCore _context;
         public PageRepository(DBCore context)
         {
             _context = context;
