@@ -50,12 +50,12 @@ namespace CORE.Infrastructure.Repositories
 
         public Cargo ValidateEdit(Cargo Cargo)
         {
-            return _context.Cargo.Where(x => x.FlActive == Cargo.FlActive && x.IdCargo != Cargo.IdCargo && x.Nome == Cargo.Nome).AsQueryable().FirstOrDefault();
+            return _context.Cargo.Where(x => x.FlActive == Cargo.FlActive && x.IdCargo != Cargo.IdCargo && x.Nome == Cargo.Nome).FirstOrDefault();
         }
 
         public Cargo ValidateCreate(Cargo Cargo)
         {
-            return _context.Cargo.Where(x => x.FlActive == Cargo.FlActive && x.Nome == Cargo.Nome).AsQueryable().FirstOrDefault();
+            return _context.Cargo.Where(x => x.FlActive == Cargo.FlActive && x.Nome == Cargo.Nome).FirstOrDefault();
         }
 
         public bool ValidateDelete(Cargo Cargo)

@@ -156,12 +156,12 @@ namespace CORE.Infrastructure.Repositories
 
         public Funcionario ValidateEdit(Funcionario funcionario)
         {
-            return _context.CUSTOMER.Where(x => x.FlActive == true && x.IdFuncionario != funcionario.IdFuncionario && (x.NrCPF == funcionario.NrCPF || x.Matricula == funcionario.Matricula || x.NrRG == funcionario.NrRG)).AsQueryable().FirstOrDefault();
+            return _context.CUSTOMER.Where(x => x.FlActive == true && x.IdFuncionario != funcionario.IdFuncionario && (x.NrCPF == funcionario.NrCPF || x.Matricula == funcionario.Matricula || x.NrRG == funcionario.NrRG)).FirstOrDefault();
         }
 
         public Funcionario ValidateCreate(Funcionario funcionario)
         {
-            return _context.CUSTOMER.Where(x => x.FlActive == funcionario.FlActive && (x.NrCPF == funcionario.NrCPF || x.Matricula == funcionario.Matricula || x.NrRG == funcionario.NrRG)).AsQueryable().FirstOrDefault();
+            return _context.CUSTOMER.Where(x => x.FlActive == funcionario.FlActive && (x.NrCPF == funcionario.NrCPF || x.Matricula == funcionario.Matricula || x.NrRG == funcionario.NrRG)).FirstOrDefault();
         }
 
         public void Delete(Funcionario funcionario)

@@ -53,12 +53,12 @@ namespace CORE.Infrastructure.Repositories
 
         public Loja ValidateEdit(Loja Loja)
         {
-            return _context.Loja.Where(x => x.FlActive == Loja.FlActive && x.IdLoja != Loja.IdLoja && x.CNPJ == Loja.CNPJ).AsQueryable().FirstOrDefault();
+            return _context.Loja.Where(x => x.FlActive == Loja.FlActive && x.IdLoja != Loja.IdLoja && x.CNPJ == Loja.CNPJ).FirstOrDefault();
         }
 
         public Loja ValidateCreate(Loja Loja)
         {
-            return _context.Loja.Where(x => x.FlActive == Loja.FlActive && x.CNPJ == Loja.CNPJ).AsQueryable().FirstOrDefault();
+            return _context.Loja.Where(x => x.FlActive == Loja.FlActive && x.CNPJ == Loja.CNPJ).FirstOrDefault();
         }
 
         public int Create(Loja Entity)

@@ -54,17 +54,15 @@ namespace CORE.Infrastructure.Repositories
         public Profile ValidateEdit(Profile profile)
         {
             return _context.PROFILE
-                .AsQueryable()
                 .Where(x => x.FlActive == true && x.IdProfile != profile.IdProfile && x.Name == profile.Name)
-                .AsQueryable().FirstOrDefault();
+                .FirstOrDefault();
         }
 
         public Profile ValidateCreate(Profile profile)
         {
             return _context.PROFILE
-                .AsQueryable()
                 .Where(x => x.FlActive == profile.FlActive && x.Name == profile.Name)
-                .AsQueryable().FirstOrDefault();
+                .FirstOrDefault();
         }
 
         public bool ValidateDelete(Profile Entity)

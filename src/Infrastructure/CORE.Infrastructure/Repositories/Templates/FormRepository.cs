@@ -54,12 +54,12 @@ namespace CORE.Infrastructure.Repositories
 
         public Form ValidateEdit(Form form)
         {
-            return _context.FORM.Where(x => x.FlActive == form.FlActive && x.IdForm != form.IdForm && x.Descricao == form.Descricao).AsQueryable().FirstOrDefault();
+            return _context.FORM.Where(x => x.FlActive == form.FlActive && x.IdForm != form.IdForm && x.Descricao == form.Descricao).FirstOrDefault();
         }
 
         public Form ValidateCreate(Form form)
         {
-            return _context.FORM.Where(x => x.FlActive == form.FlActive && x.Descricao == form.Descricao).AsQueryable().FirstOrDefault();
+            return _context.FORM.Where(x => x.FlActive == form.FlActive && x.Descricao == form.Descricao).FirstOrDefault();
         }
 
         public int Create(Form Entity)
