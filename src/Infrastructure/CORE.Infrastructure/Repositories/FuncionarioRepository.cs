@@ -67,7 +67,7 @@ namespace CORE.Infrastructure.Repositories
                         newException.Add(String.Format("- Property: \"{0}\", Error: \"{1}\"", ve.PropertyName, ve.ErrorMessage));
                     }
                 }
-                throw new Exception(string.Join(",", newException.ToArray()));
+                throw new Exception(string.Join(",", newException));
             }
         }
 
@@ -150,7 +150,7 @@ namespace CORE.Infrastructure.Repositories
                         newException.Add(String.Format("- Property: \"{0}\", Error: \"{1}\"", ve.PropertyName, ve.ErrorMessage));
                     }
                 }
-                throw new Exception(string.Join(",", newException.ToArray()));
+                throw new Exception(string.Join(",", newException));
             }
         }
 
